@@ -94,15 +94,13 @@ namespace Registeration
                 setMailServerConfig(userInfo);
                 saveUserInfo(userInfo);
                 DocumentManagerCommon.UIDelegateMethods.SetTextValue(lbl_RegMsg, "注册成功,请登录.注：一台机器只能注册一个用户", Color.Green);
+                this.Close();
             }
             else
             {
                 btn_GotoLogin.Enabled = true;
             }
             DocumentManagerCommon.UIDelegateMethods.SetButtonStatus(btn_Confirm, REG_DEFAULT_BUTTON, true, true);
-
-            this.Close();
-           
         }
 
         private void setMailServerConfig(DMCommon4SqlServer.UserInfo userInfo)

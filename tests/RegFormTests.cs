@@ -133,6 +133,7 @@ namespace Registeration.Tests
             Get<Button>(form, "btn_Confirm").PerformClick();
 
             Assert.Equal("两次输入的密码不一致", Message(form));
+            Assert.False(form.IsDisposed);
             Assert.Equal(0L, Sql("DMBaseEntities4SqlLite", "SELECT COUNT(*) FROM UserInfo"));
             Assert.Equal(0L, Sql("DMBaseEntities4SqlServer", "SELECT COUNT(*) FROM UserInfo"));
         }
