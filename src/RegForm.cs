@@ -272,6 +272,7 @@ namespace Registeration
                 {
                     Process.Start(System.Configuration.ConfigurationManager.AppSettings["forgotPassword"]);
                     this.Dispose();
+                    flag = false;
                 }
             }
 

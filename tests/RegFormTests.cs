@@ -72,9 +72,9 @@ namespace Registeration.Tests
             return form;
         }
 
-        // Presses the button with the given result on the first message box that opens
+        // Presses the button with the given result on each message box that opens until disposed
         // (Mono's message box names its buttons after the result, not always by DialogResult).
-        static void Answer(DialogResult result)
+        static IDisposable Answer(DialogResult result)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
@@ -87,7 +87,6 @@ namespace Registeration.Tests
                         var button = control as Button;
                         if (button != null && button.Text == result.ToString())
                         {
-                            timer.Stop();
                             button.PerformClick();
                             return;
                         }
@@ -95,6 +94,28 @@ namespace Registeration.Tests
                 }
             };
             timer.Start();
+            return timer;
+        }
+
+        // Mono's shell execute runs the name it is given when PATH holds it, so a fake opener
+        // stands on PATH under the setting's value and records that it was asked for.
+        static string Opener(string setting)
+        {
+            var bin = Path.Combine(Dir, "fake-bin");
+            var record = Path.Combine(Dir, "opened");
+            Directory.CreateDirectory(bin);
+            File.Delete(record);
+            var opener = Path.Combine(bin, ConfigurationManager.AppSettings[setting]);
+            File.WriteAllText(opener, "#!/bin/sh\nbasename \"$0\" > '" + record + "'\n");
+            Process.Start("chmod", "+x " + opener).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return record;
+        }
+
+        static string Opened(string record)
+        {
+            for (int i = 0; i < 50 && !File.Exists(record); i++) Thread.Sleep(100);
+            return File.ReadAllText(record).Trim();
         }
 
         static string Message(Form form)
@@ -153,8 +174,7 @@ namespace Registeration.Tests
         {
             Sql("DMBaseEntities4SqlServer", "INSERT INTO UserInfo (MachineCode, EMail) VALUES (@p0, 'old@qq.com')", Mac);
             var form = Fill("tom", "new@163.com");
-            Answer(DialogResult.Yes);
-            Get<Button>(form, "btn_Confirm").PerformClick();
+            using (Answer(DialogResult.Yes)) Get<Button>(form, "btn_Confirm").PerformClick();
 
             Assert.Equal("已经修改邮箱,请重新登录", Message(form));
             Assert.Equal("new@163.com", Sql("DMBaseEntities4SqlServer", "SELECT EMail FROM UserInfo WHERE MachineCode = @p0", Mac));
@@ -162,26 +182,29 @@ namespace Registeration.Tests
         }
 
         [Fact]
+        public void RegisteringAgain_WithSameMail_OpensForgotPasswordAndChangesNothing()
+        {
+            Sql("DMBaseEntities4SqlServer", "INSERT INTO UserInfo (MachineCode, EMail, UserName) VALUES (@p0, 'tom@qq.com', 'old')", Mac);
+            var record = Opener("forgotPassword");
+            var form = Fill("tom", "tom@qq.com");
+            using (Answer(DialogResult.Yes)) Get<Button>(form, "btn_Confirm").PerformClick();
+
+            Assert.Equal("forgot-password", Opened(record));
+            Assert.True(form.IsDisposed);
+            Assert.Equal("old", Sql("DMBaseEntities4SqlServer", "SELECT UserName FROM UserInfo WHERE MachineCode = @p0", Mac));
+        }
+
+        [Fact]
         public void GoingToLogin_OpensLoginFolder()
         {
-            // Mono's shell execute runs the name it is given when PATH holds it, so the fake opener
-            // stands on PATH under the loginFolder setting and records that it was asked for.
-            var bin = Path.Combine(Dir, "fake-bin");
-            var record = Path.Combine(Dir, "opened");
-            Directory.CreateDirectory(bin);
-            File.Delete(record);
-            var opener = Path.Combine(bin, ConfigurationManager.AppSettings["loginFolder"]);
-            File.WriteAllText(opener, "#!/bin/sh\nbasename \"$0\" > '" + record + "'\n");
-            Process.Start("chmod", "+x " + opener).WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            var record = Opener("loginFolder");
             File.WriteAllText(Path.Combine(Dir, "loginTag"), "");
 
             var form = new RegForm();
             form.Show();
             Get<Button>(form, "btn_GotoLogin").PerformClick();
 
-            for (int i = 0; i < 50 && !File.Exists(record); i++) Thread.Sleep(100);
-            Assert.Equal("login-folder", File.ReadAllText(record).Trim());
+            Assert.Equal("login-folder", Opened(record));
         }
 
         [Fact]
