@@ -181,9 +181,11 @@ namespace Registeration
 
         private bool saveUserInfo(DMCommon4SqlServer.UserInfo userInfo)
         {
-            var datacontext = new DMBaseEntities4SqlServer();
-            datacontext.AddToUserInfo(userInfo);
-            datacontext.SaveChanges();
+            using (var datacontext = new DMBaseEntities4SqlServer())
+            {
+                datacontext.AddToUserInfo(userInfo);
+                datacontext.SaveChanges();
+            }
             return true;
         }
 
@@ -317,6 +319,7 @@ namespace Registeration
                     datacontext.SaveChanges();
                     lbl_RegMsg.Text = REG_REPLACE_EMAIL;
                     btn_GotoLogin.Enabled = true;
+                    datacontext.Dispose();
                     return false;
 
                 }
@@ -328,6 +331,7 @@ namespace Registeration
                 noExited = true;
             }
 
+            datacontext.Dispose();
             return noExited;
         }
 
