@@ -34,7 +34,7 @@ namespace Registeration
             this.txt_NickName = new System.Windows.Forms.TextBox();
             this.txt_HandPhone = new System.Windows.Forms.TextBox();
             this.txt_Password = new System.Windows.Forms.TextBox();
-            this.txt_ConfrimPwd = new System.Windows.Forms.TextBox();
+            this.txt_ConfirmPwd = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
@@ -78,13 +78,13 @@ namespace Registeration
             this.txt_Password.TabIndex = 4;
             this.txt_Password.UseSystemPasswordChar = true;
             // 
-            // txt_ConfrimPwd
+            // txt_ConfirmPwd
             // 
-            this.txt_ConfrimPwd.Location = new System.Drawing.Point(94, 156);
-            this.txt_ConfrimPwd.Name = "txt_ConfrimPwd";
-            this.txt_ConfrimPwd.Size = new System.Drawing.Size(291, 21);
-            this.txt_ConfrimPwd.TabIndex = 5;
-            this.txt_ConfrimPwd.UseSystemPasswordChar = true;
+            this.txt_ConfirmPwd.Location = new System.Drawing.Point(94, 156);
+            this.txt_ConfirmPwd.Name = "txt_ConfirmPwd";
+            this.txt_ConfirmPwd.Size = new System.Drawing.Size(291, 21);
+            this.txt_ConfirmPwd.TabIndex = 5;
+            this.txt_ConfirmPwd.UseSystemPasswordChar = true;
             // 
             // label2
             // 
@@ -228,7 +228,7 @@ namespace Registeration
             this.Controls.Add(this.label4);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.txt_ConfrimPwd);
+            this.Controls.Add(this.txt_ConfirmPwd);
             this.Controls.Add(this.txt_Password);
             this.Controls.Add(this.txt_HandPhone);
             this.Controls.Add(this.txt_NickName);
@@ -250,7 +250,7 @@ namespace Registeration
         private System.Windows.Forms.TextBox txt_NickName;
         private System.Windows.Forms.TextBox txt_HandPhone;
         private System.Windows.Forms.TextBox txt_Password;
-        private System.Windows.Forms.TextBox txt_ConfrimPwd;
+        private System.Windows.Forms.TextBox txt_ConfirmPwd;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;

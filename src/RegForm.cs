@@ -40,9 +40,9 @@ namespace Registeration
                 try
                 {
                     //验证账户
-                    var macAdress = DocumentManagerCommon.Utilities.GetMacAddress();
+                    var macAddress = DocumentManagerCommon.Utilities.GetMacAddress();
                     DMCommon4SqlLite.UserInfo userInfo = (from p in datacontext.UserInfo
-                                         where p.MachineCode == macAdress
+                                         where p.MachineCode == macAddress
                                          select p).FirstOrDefault();
                     if (userInfo != null)
                     {
@@ -88,7 +88,7 @@ namespace Registeration
         {
             DocumentManagerCommon.UIDelegateMethods.SetButtonStatus(btn_Confirm, REG_SENDING_BUTTON, false, true);
             DMCommon4SqlServer.UserInfo userInfo = setValue();
-            if (verfiyUserInfo(userInfo))
+            if (verifyUserInfo(userInfo))
             {
                 setLocalValue();
                 setMailServerConfig(userInfo);
@@ -163,17 +163,17 @@ namespace Registeration
                 lbl_RegMsg.Text = "密码不能为空";
                 txt_Password.Focus();
             }
-            if (flag && string.IsNullOrWhiteSpace(txt_ConfrimPwd.Text))
+            if (flag && string.IsNullOrWhiteSpace(txt_ConfirmPwd.Text))
             {
                 flag = false;
                 lbl_RegMsg.Text = "确认密码不能为空";
-                txt_ConfrimPwd.Focus();
+                txt_ConfirmPwd.Focus();
             }
-            if (flag && !txt_Password.Text.Trim().Equals(txt_ConfrimPwd.Text.Trim()))
+            if (flag && !txt_Password.Text.Trim().Equals(txt_ConfirmPwd.Text.Trim()))
             {
                 flag = false;
                 lbl_RegMsg.Text = REG_NOT_EQUAL_PASSWORD;
-                txt_ConfrimPwd.Focus();
+                txt_ConfirmPwd.Focus();
             }
             return flag;
         }
@@ -263,7 +263,7 @@ namespace Registeration
         }
 
 
-        private bool verfiyUserInfo(DMCommon4SqlServer.UserInfo userInfo)
+        private bool verifyUserInfo(DMCommon4SqlServer.UserInfo userInfo)
         {
             bool flag = true;
             flag = verifyUserInput();
@@ -302,7 +302,7 @@ namespace Registeration
         private bool hasExistedEmail(string email)
         {
             var localMacAddress = DocumentManagerCommon.Utilities.GetMacAddress();
-            bool noExited = false;
+            bool noExisted = false;
             var datacontext = new DMBaseEntities4SqlServer();
             DMCommon4SqlServer.UserInfo existedUserInfo = (from c in datacontext.UserInfo
                                         where c.MachineCode == localMacAddress
@@ -328,11 +328,11 @@ namespace Registeration
 
             if (existedUserInfo == null)
             {
-                noExited = true;
+                noExisted = true;
             }
 
             datacontext.Dispose();
-            return noExited;
+            return noExisted;
         }
 
         private void btn_GotoLogin_Click(object sender, EventArgs e)

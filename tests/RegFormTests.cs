@@ -68,7 +68,7 @@ namespace Registeration.Tests
             Get<TextBox>(form, "txt_NickName").Text = "nick";
             Get<TextBox>(form, "txt_HandPhone").Text = "13800000000";
             Get<TextBox>(form, "txt_Password").Text = "secret";
-            Get<TextBox>(form, "txt_ConfrimPwd").Text = "secret";
+            Get<TextBox>(form, "txt_ConfirmPwd").Text = "secret";
             return form;
         }
 
@@ -150,7 +150,7 @@ namespace Registeration.Tests
         public void Registering_WithDifferentPasswords_SavesNothing()
         {
             var form = Fill("tom", "tom@qq.com");
-            Get<TextBox>(form, "txt_ConfrimPwd").Text = "other";
+            Get<TextBox>(form, "txt_ConfirmPwd").Text = "other";
             Get<Button>(form, "btn_Confirm").PerformClick();
 
             Assert.Equal("两次输入的密码不一致", Message(form));
