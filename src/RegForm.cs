@@ -72,16 +72,7 @@ namespace Registeration
         private bool checkLoginStatus()
         {
             string fullFlagFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "loginTag");
-            bool isLoginSucc = true;
-            if (System.IO.File.Exists(fullFlagFile))
-            {
-                isLoginSucc = true;
-            }
-            else
-            {
-                isLoginSucc = false;
-            }
-            return isLoginSucc;
+            return System.IO.File.Exists(fullFlagFile);
         }
 
         private void btn_Confirm_Click(object sender, EventArgs e)
@@ -265,8 +256,7 @@ namespace Registeration
 
         private bool verifyUserInfo(DMCommon4SqlServer.UserInfo userInfo)
         {
-            bool flag = true;
-            flag = verifyUserInput();
+            bool flag = verifyUserInput();
             if (flag && getExistedUser(txt_MailAccount.Text.Trim()) != null)
             {
                 lbl_RegMsg.Text = REG_EXISTED_USER;
