@@ -268,7 +268,7 @@ namespace Registeration
                 }
             }
 
-            if (flag && !hasExistedEmail(txt_MailAccount.Text.Trim()))
+            if (flag && !noExistedUser(txt_MailAccount.Text.Trim()))
             {
                 flag = false;
             }
@@ -289,7 +289,7 @@ namespace Registeration
             return existedUserInfo;
         }
 
-        private bool hasExistedEmail(string email)
+        private bool noExistedUser(string email)
         {
             var localMacAddress = DocumentManagerCommon.Utilities.GetMacAddress();
             bool noExisted = false;
